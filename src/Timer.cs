@@ -20,7 +20,6 @@ public class Timer : MonoBehaviour
 
     public static IEnumerator StartTimerCoroutine()
     {
-        VremeIgranja = 0;
         // Shows vreme before decrementing, so a start of 30 shows 30 down to 0 over 31 ticks
         // before the ad panel opens.
         while (vreme >= 0)
@@ -37,13 +36,14 @@ public class Timer : MonoBehaviour
     public void ZapocniTimer(int vremenivo)
     {
         vreme = vremenivo;
+        VremeIgranja = 0;
         StartTimer = StartTimerCoroutine();
         StartCoroutine(StartTimer);
     }
 
     public void ZapocniTimer()
     {
-        // Resumes from the current vreme, but the coroutine still resets VremeIgranja to 0.
+        // Resumes from the current vreme and goes on counting VremeIgranja.
         StartTimer = StartTimerCoroutine();
         StartCoroutine(StartTimer);
     }
