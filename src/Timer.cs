@@ -52,7 +52,7 @@ public class Timer : MonoBehaviour
     {
         WinLoseMangaer.vreme = VremeIgranja;
         // A countdown that ran out ends at -1, so no best time is saved then.
-        if (vreme > 0)
+        if (vreme >= 0)
         {
             ScoreManager.BestScore(VremeIgranja);
         }
