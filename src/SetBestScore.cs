@@ -10,12 +10,12 @@ public class SetBestScore: MonoBehaviour
     {   BsPref = Deck + Dificulty + level;
         string minuti = BsPref + "m";
         string sekunde = BsPref + "s";
-        // With zero seconds stored, the text is left as it was.
-        if (PlayerPrefs.GetInt(sekunde) > 0 && PlayerPrefs.GetInt(sekunde) < 10)
+        // With no time kept, the text is left as it was.
+        if (PlayerPrefs.HasKey(sekunde) && PlayerPrefs.GetInt(sekunde) < 10)
         {
             gameObject.GetComponent<Text>().text = (PlayerPrefs.GetInt(minuti)) + ":0" + (PlayerPrefs.GetInt(sekunde));
         }
-        else if(PlayerPrefs.GetInt(sekunde) > 0 && PlayerPrefs.GetInt(sekunde) >= 10)
+        else if(PlayerPrefs.HasKey(sekunde) && PlayerPrefs.GetInt(sekunde) >= 10)
         {
             gameObject.GetComponent<Text>().text = (PlayerPrefs.GetInt(minuti)) + ":" + (PlayerPrefs.GetInt(sekunde));
 
