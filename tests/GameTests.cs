@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 // One class, run in order: the scripts keep static state.
-public class JobTests
+public class GameTests
 {
     static string[] Play(params string[] lines)
     {
